@@ -29,7 +29,7 @@ namespace brarilia
         {
             FileInfo myFile;
             string strFilePath = AppDomain.CurrentDomain.BaseDirectory + "\\errorlog\\" + "errorLog" + ".txt";
-            string strHistorylogPath = AppDomain.CurrentDomain.BaseDirectory + "\\errorLog\\" + "history";
+            string strHistorylogPath = AppDomain.CurrentDomain.BaseDirectory + "\\errorlog\\" + "history";
 
             try
             {

@@ -307,11 +307,11 @@ namespace vocplayer
                 // re-applying the language while items are added and pre-selected.
                 this.mLoadLanguage = true;
                 this.cmbLanguage.Items.Clear();
-                DirectoryInfo folder = new DirectoryInfo(Application.StartupPath + "\\language");
+                DirectoryInfo folder = new DirectoryInfo(Application.StartupPath + "\\Language");
                 FileInfo[] files = folder.GetFiles("*.xml");
                 for (int i = 0; i < files.Length; i++)
                 {
-                    // Language names are the file names under "language" without ".xml". The match
+                    // Language names are the file names under "Language" without ".xml". The match
                     // against the saved language ignores case, so "eng.xml" selects when mLanguage
                     // is "ENG".
                     string tempLanguage = files[i].Name.Substring(0, files[i].Name.Length - 4);
