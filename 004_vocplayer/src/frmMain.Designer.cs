@@ -86,6 +86,7 @@ namespace vocplayer
             this.toolStripStatusLabel2,
             this.btnDrop});
             this.stbMain.Location = new System.Drawing.Point(0, 318);
+            this.stbMain.AutoSize = false;
             this.stbMain.Name = "stbMain";
             this.stbMain.ShowItemToolTips = true;
             this.stbMain.Size = new System.Drawing.Size(339, 25);
