@@ -65,7 +65,8 @@ namespace jsplayercontrol
         public void SetRepeatText(string text) { this.chkRepeat.Text = text; }
 
         /// <summary>
-        /// Readies the control for the next file: its samples are read again at the next Play.
+        /// Readies the control for the next file: playback stops, and the file is read again at the
+        /// next Play.
         /// </summary>
         public void InitCointrol()
         {
@@ -73,8 +74,8 @@ namespace jsplayercontrol
             {
                 mPlayer = new SoundPlayer();
             }
+            this.Stop();
             mSamples = null;
-            mStartFrame = 0;
         }
 
         /// <summary>
