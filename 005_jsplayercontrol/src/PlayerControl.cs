@@ -113,9 +113,9 @@ namespace jsplayercontrol
         {
             if (this.tmrPlay.Enabled)
             {
-                mStartFrame = this.CurrentFrame();
-                this.tmrPlay.Stop();
-                mPlayer.Stop();
+                int frame = this.CurrentFrame();
+                this.Stop();
+                mStartFrame = frame;
             }
         }
 
