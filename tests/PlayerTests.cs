@@ -71,6 +71,13 @@ public class PlayerTests : FormTest
         Get<ToolStripMenuItem>(Form, "mnuAGC").Checked = false;
         Get<TrackBar>(Player, "trkVolume").Value = 5;
         Assert.Equal(new short[] { -10000, 500, 15000 }, Played().Distinct().OrderBy(s => s));
+        // Changes in quick succession: each render's player loads on its own.
+        for (int i = 0; i < 200; i++)
+        {
+            Get<TrackBar>(Player, "trkVolume").Value = i % 10 + 1;
+        }
+        Pump(500);
+        Assert.True(Playing);
     }
 
     [Fact]

@@ -70,10 +70,6 @@ namespace jsplayercontrol
         /// </summary>
         public void InitCointrol()
         {
-            if (mPlayer == null)
-            {
-                mPlayer = new SoundPlayer();
-            }
             this.Stop();
             mSamples = null;
         }
@@ -172,8 +168,15 @@ namespace jsplayercontrol
                 // this one half written.
                 string wavFile = Application.StartupPath + "\\playtemp\\play" + (++mTempCount) + ".wav";
                 WriteWave(wavFile, mChannels, mRate, mBits, data);
-                mPlayer.Stop();
-                mPlayer.SoundLocation = wavFile;
+                // A player of its own for each file: Mono's SoundPlayer loads on a worker thread, and
+                // two loads on one player clash there. Load here, so that a load error is caught below.
+                if (mPlayer != null)
+                {
+                    mPlayer.Stop();
+                    mPlayer.Dispose();
+                }
+                mPlayer = new SoundPlayer(wavFile);
+                mPlayer.Load();
                 mPlayer.Play();
                 mClock.Reset();
                 mClock.Start();
