@@ -15,6 +15,7 @@ namespace brarilia
                 // strMod and strProc are accepted but never written; a null errInfo throws here
                 // and nothing is logged.
                 string str1 = "[" + str + "] " + errInfo.Trim() + ";" + strInfo;
+                Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "\\errorlog");
                 File.AppendAllText(fn, str1 + "\r\n");
                 // Rotation is checked after each append, so the entry that pushes the log past the
                 // limit stays in the old file and the next entry starts a fresh one.

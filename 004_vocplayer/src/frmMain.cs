@@ -394,16 +394,17 @@ namespace vocplayer
             string filename = "";
             try
             {
-                OpenFileDialog openFileDialog1 = new OpenFileDialog();
-                openFileDialog1.Filter = "Wav File(*.wav)|*.wav|JSA File(*.jsa)|*.jsa|JSB File(*.jsb)|*.jsb";
-                // FilterIndex is 1-based. Setting it to 0 still leaves the first filter (WAV)
-                // selected.
-                openFileDialog1.FilterIndex = 0;
-                if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                using (OpenFileDialog openFileDialog1 = new OpenFileDialog())
                 {
-                    filename = openFileDialog1.FileName;
-                    openFileDialog1.Dispose();
-                    this.AddFilename(filename);
+                    openFileDialog1.Filter = "Wav File(*.wav)|*.wav|JSA File(*.jsa)|*.jsa|JSB File(*.jsb)|*.jsb";
+                    // FilterIndex is 1-based. Setting it to 0 still leaves the first filter (WAV)
+                    // selected.
+                    openFileDialog1.FilterIndex = 0;
+                    if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                    {
+                        filename = openFileDialog1.FileName;
+                        this.AddFilename(filename);
+                    }
                 }
             }
             catch (Exception ex)
@@ -432,6 +433,11 @@ namespace vocplayer
                 // rows so the serial numbers stay 1..Count with no gaps.
                 if (this.lstVoice.SelectedItems.Count > 0)
                 {
+                    // The end of play advances from mCurrentRow, so it moves up with the rows below it.
+                    if (this.lstVoice.SelectedItems[0].Index <= this.mCurrentRow)
+                    {
+                        this.mCurrentRow--;
+                    }
                     this.lstVoice.Items.Remove(this.lstVoice.SelectedItems[0]);
                     this.ResetSN();
                 }
@@ -459,10 +465,12 @@ namespace vocplayer
         {
             try
             {
-                FolderBrowserDialog fd = new FolderBrowserDialog();
-                if (fd.ShowDialog() == DialogResult.OK)
+                using (FolderBrowserDialog fd = new FolderBrowserDialog())
                 {
-                    this.AddFolder(fd.SelectedPath);
+                    if (fd.ShowDialog() == DialogResult.OK)
+                    {
+                        this.AddFolder(fd.SelectedPath);
+                    }
                 }
             }
             catch
