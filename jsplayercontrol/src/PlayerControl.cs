@@ -50,7 +50,7 @@ namespace jsplayercontrol
         public string Filename
         {
             get { return mFilename; }
-            set { mFilename = value; this.InitCointrol(); }
+            set { mFilename = value; this.InitControl(); }
         }
 
         public string OKText { get; set; }
@@ -68,7 +68,7 @@ namespace jsplayercontrol
         /// Readies the control for the next file: playback stops, and the file is read again at the
         /// next Play.
         /// </summary>
-        public void InitCointrol()
+        public void InitControl()
         {
             this.Stop();
             mSamples = null;

@@ -218,7 +218,7 @@ namespace vocplayer
             {
                 this.playerControl.AGC = this.mAGC;
                 this.playerControl.ZoomValue = this.mZoomValue;
-                this.playerControl.InitCointrol();
+                this.playerControl.InitControl();
             }
             catch (Exception ex)
             {
@@ -555,7 +555,7 @@ namespace vocplayer
             Application.DoEvents();
             this.playerControl.CloseControl();
             Application.DoEvents();
-            this.playerControl.InitCointrol();
+            this.playerControl.InitControl();
             Application.DoEvents();
             this.playerControl.Filename = filename;
             this.playerControl.Play();
