@@ -26,29 +26,29 @@ namespace brasara
         /// <returns>XML接点值</returns>
         public String GetElement(String node, String element)
         {
-            XmlNode xmlNode_son;
             XmlNode xmlNode_father;
+            XmlNode xmlNode_son;
             String val = "";
             try
             {
                 // Finds the first element named node anywhere in the document; if there is none,
                 // the next call throws NullReferenceException, which is logged and an empty string
                 // is returned.
-                xmlNode_son = mXmlDoc.SelectSingleNode("//" + node);
-                xmlNode_father = xmlNode_son.SelectSingleNode(element);
+                xmlNode_father = mXmlDoc.SelectSingleNode("//" + node);
+                xmlNode_son = xmlNode_father.SelectSingleNode(element);
                 // A missing child is created empty and the file is saved at once, so a read can
                 // change the file on disk.
-                if (xmlNode_father == null)
+                if (xmlNode_son == null)
                 {
                     XmlNode newElement = mXmlDoc.CreateNode(XmlNodeType.Element, element, "");
                     newElement.InnerText = "";
-                    xmlNode_son.AppendChild(newElement);
+                    xmlNode_father.AppendChild(newElement);
                     mXmlDoc.Save(XmlFile);
                     val = "";
                 }
                 else
                 {
-                    val = xmlNode_father.InnerText.ToString();
+                    val = xmlNode_son.InnerText;
                 }
             }
             catch(Exception e){
@@ -66,18 +66,18 @@ namespace brasara
             {
                 // If node is absent this throws NullReferenceException, caught below; it is
                 // printed to the console rather than sent to the error log, and false is returned.
-                XmlNode xmlNode_son = mXmlDoc.SelectSingleNode("//" + node);
-                XmlNode xmlNode_father = xmlNode_son.SelectSingleNode(element);
-                if (xmlNode_father == null)
+                XmlNode xmlNode_father = mXmlDoc.SelectSingleNode("//" + node);
+                XmlNode xmlNode_son = xmlNode_father.SelectSingleNode(element);
+                if (xmlNode_son == null)
                 {
                     XmlNode newElement = mXmlDoc.CreateNode(XmlNodeType.Element, element, "");
                     newElement.InnerText = val;
-                    xmlNode_son.AppendChild(newElement);
+                    xmlNode_father.AppendChild(newElement);
                     mXmlDoc.Save(XmlFile);
                 }
                 else
                 {
-                    xmlNode_father.InnerText = val;
+                    xmlNode_son.InnerText = val;
                     mXmlDoc.Save(XmlFile);
                 }
                 // True is reached only after Save succeeds; a failed save goes to the error log
