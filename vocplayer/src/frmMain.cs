@@ -11,7 +11,7 @@ namespace vocplayer
 {
     public partial class frmMain : Form
     {
-        private double mZoomValue = 1.0f;
+        private double mZoomValue = 1.0;
         private string mLanguage = "ENG";
         private string mDefaultPlayFilename = "";
         private int mCurrentRow = -1;
@@ -40,11 +40,11 @@ namespace vocplayer
                 tempvalue = myXmlConfig.GetElement("option", "agc");
                 // Only the exact string "1" turns AGC on. Any other value, including an empty one,
                 // leaves it off.
-                this.mnuAGC.Checked = this.mAGC = (tempvalue.Trim() == "1" ? true : false);
+                this.mnuAGC.Checked = this.mAGC = tempvalue.Trim() == "1";
                 tempvalue = myXmlConfig.GetElement("option", "zoom");
                 if (tempvalue.Trim() == "")
                 {
-                    mZoomValue = 1.0f;
+                    mZoomValue = 1.0;
                 }
                 else
                 {
@@ -565,7 +565,7 @@ namespace vocplayer
         {
             try
             {
-                if (this.mLoadSkin==true)
+                if (this.mLoadSkin)
                 {
                     return;
                 }
