@@ -10,13 +10,13 @@ namespace brarilia
             try
             {
                 string fn = AppDomain.CurrentDomain.BaseDirectory + "\\errorlog\\" + "errorLog" + ".txt";
-                DateTime time1 = DateTime.Now;
-                string str = string.Format("{0:yyyy-MM-dd HH:mm:ss}", time1);
+                DateTime now = DateTime.Now;
+                string time = string.Format("{0:yyyy-MM-dd HH:mm:ss}", now);
                 // strMod and strProc are accepted but never written; a null errInfo throws here
                 // and nothing is logged.
-                string str1 = "[" + str + "] " + errInfo.Trim() + ";" + strInfo;
+                string line = "[" + time + "] " + errInfo.Trim() + ";" + strInfo;
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "\\errorlog");
-                File.AppendAllText(fn, str1 + "\r\n");
+                File.AppendAllText(fn, line + "\r\n");
                 // Rotation is checked after each append, so the entry that pushes the log past the
                 // limit stays in the old file and the next entry starts a fresh one.
                 CheckFileSize();

@@ -21,7 +21,7 @@ namespace jslang
 
         private string mCurrentLanguage = "ENG";
 
-        int mMaxCount = 999;
+        int mMaxIndex = 999;
 
         public LanPack()
         {
@@ -36,7 +36,7 @@ namespace jslang
 
         public void GetLangPack(int maxIndex)
         {
-            mMaxCount = maxIndex;
+            mMaxIndex = maxIndex;
             GetLangPack();
         }
 
@@ -45,8 +45,8 @@ namespace jslang
             mLangPack = new System.Collections.Hashtable();
             XmlDocument _objXmlDoc = null;
             string _XmlFilename;
-            XmlNode _xNode, _xNode1;
-            string _sConstant = "";
+            XmlNode _xContent, _xEntry;
+            string _sText = "";
 
             try
             {
@@ -66,23 +66,23 @@ namespace jslang
                 _objXmlDoc.Load(_XmlFilename);
 
                 mLangPack.Clear();
-                _xNode = _objXmlDoc.SelectSingleNode("//content");
+                _xContent = _objXmlDoc.SelectSingleNode("//content");
 
-                for (int _i = 0; _i <= mMaxCount; _i++)
+                for (int _i = 0; _i <= mMaxIndex; _i++)
                 {
-                    _xNode1 = _xNode.SelectSingleNode("L" + _i.ToString());
-                    if (_xNode1 == null)
+                    _xEntry = _xContent.SelectSingleNode("L" + _i.ToString());
+                    if (_xEntry == null)
                     {
-                        _sConstant = "";
+                        _sText = "";
                     }
                     else
                     {
-                        _sConstant = _xNode1.InnerText.Trim();
+                        _sText = _xEntry.InnerText.Trim();
                     }
-                    // Every index from 0 to mMaxCount gets a key, so a tag missing from the file
-                    // maps to an empty string rather than being absent; with mMaxCount 999 the
+                    // Every index from 0 to mMaxIndex gets a key, so a tag missing from the file
+                    // maps to an empty string rather than being absent; with mMaxIndex 999 the
                     // table holds L0 through L999, 1000 entries.
-                    mLangPack.Add("L" + _i.ToString(), _sConstant);
+                    mLangPack.Add("L" + _i.ToString(), _sText);
                 }
             }
             catch (Exception ex)
@@ -122,7 +122,7 @@ namespace jslang
         /// </summary>
         public int GetLanguageCount()
         {
-            return mMaxCount;
+            return mMaxIndex;
         }
     }
 }
